@@ -1,0 +1,10 @@
+using System;
+
+namespace UIControls.Interfaces {
+    interface ISignalCapture {
+        event EventHandler CaptureSignal;
+        event EventHandler ReleaseSignal;
+        bool captured { get; }
+        bool changed { get; }
+    }
+}
