@@ -1,0 +1,79 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace UIControls.Tests {
+    /// <summary>sve sto dira kontrole radi na jednoj UI niti, kao u programu</summary>
+    static class Ui {
+        static Form host;
+
+        static Ui() {
+            var ready = new ManualResetEvent(false);
+            Form created = null;
+            // nit ne sme da dira staticka polja dok traje staticki konstruktor
+            var thread = new Thread(() => {
+                created = new Form();
+                var handle = created.Handle;
+                ready.Set();
+                Application.Run();
+            }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            ready.WaitOne();
+            host = created;
+        }
+
+        public static void Run(Action action) {
+            Exception error = null;
+            host.Invoke(new Action(() => {
+                try { action(); } catch (Exception e) { error = e; }
+            }));
+            if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
+        }
+
+        public static Form Show(Control control) {
+            var form = new Form { Width = 1200, Height = 700 };
+            control.Dock = DockStyle.Fill;
+            form.Controls.Add(control);
+            form.Show();
+            Pump();
+            return form;
+        }
+
+        public static void Pump(int ms = 50) {
+            DateTime end = DateTime.Now.AddMilliseconds(ms);
+            do { Application.DoEvents(); Thread.Sleep(5); } while (DateTime.Now < end);
+        }
+
+        static readonly MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+
+        static Control Focused(Control root) {
+            foreach (Control c in root.Controls) {
+                Control f = Focused(c);
+                if (f != null) return f;
+            }
+            return root.Focused ? root : null;
+        }
+
+        /// <summary>tasteri kao od tastature (i barkod citaca): WM_KEYDOWN i WM_CHAR fokusiranoj kontroli forme</summary>
+        public static void Type(Form form, string text) {
+            foreach (char c in text) {
+                Control target = Focused(form) ?? form;
+                Keys key = c == '\r' ? Keys.Return : c == '\x1b' ? Keys.Escape : (Keys)char.ToUpper(c);
+                wndProc.Invoke(target, new object[] { Message.Create(target.Handle, 0x100, (IntPtr)(int)key, IntPtr.Zero) });
+                wndProc.Invoke(target, new object[] { Message.Create(target.Handle, 0x102, (IntPtr)(int)c, IntPtr.Zero) });
+                Pump(5);
+            }
+        }
+
+        public static T Field<T>(object owner, string name) {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+    }
+}
