@@ -66,7 +66,8 @@ namespace Telerik.WinControls.UI {
         public event EventHandler DropDownClosed;
 
         public RadContextMenu() {
-            DropDown.Closed += (s, e) => DropDownClosed?.Invoke(this, EventArgs.Empty);
+            // zatvaranje se javlja posle klika na stavku (Mono zatvara meni pre Click dogadjaja stavke)
+            DropDown.Closed += (s, e) => DropDown.BeginInvoke(new Action(() => DropDownClosed?.Invoke(this, EventArgs.Empty)));
         }
 
         public RadContextMenu(IContainer container) : this() {

@@ -34,6 +34,12 @@ namespace Telerik.WinControls.UI {
 
         public RadTextBoxElement TextBoxElement { get; }
         public RootRadElement RootElement { get; } = new RootRadElement();
+
+        // Mono pali Enter kontejnera sve dok aktivna kontrola nije Focused; pre nego sto prozor dobije fokus
+        // aktivna kontrola kontejnera vazi kao fokusirana, da OnEnter koji fokusira ovo polje ne bi isao u beskonacnu rekurziju
+        public override bool Focused {
+            get { return base.Focused || (GetContainerControl() as ContainerControl)?.ActiveControl == this; }
+        }
         public bool AllowShowFocusCues { get; set; }
         public void BeginInit() { }
         public void EndInit() { }

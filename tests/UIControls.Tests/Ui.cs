@@ -4,6 +4,7 @@ using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
+using Timer = System.Windows.Forms.Timer;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -75,5 +76,36 @@ namespace UIControls.Tests {
         public static T Field<T>(object owner, string name) {
             return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
+    }
+}
+
+namespace UIControls.Tests {
+    /// <summary>odgovara na modalne dijaloge koji se otvore: redom data dugmad ("OK:tekst" prvo upise tekst u polje dijaloga)</summary>
+    class Odgovori : IDisposable {
+        readonly Timer timer = new Timer { Interval = 50 };
+        readonly System.Collections.Generic.Queue<string> dugmad;
+        string poslednje;
+        public readonly System.Collections.Generic.List<string> Poruke = new System.Collections.Generic.List<string>();
+
+        public Odgovori(params string[] dugmad) {
+            this.dugmad = new System.Collections.Generic.Queue<string>(dugmad);
+            poslednje = dugmad.LastOrDefault() ?? "OK";
+            timer.Tick += (s, e) => {
+                Form dijalog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is Dialogs.Dijalog && f.Visible);
+                if (dijalog == null) return;
+                string odgovor = this.dugmad.Count > 0 ? this.dugmad.Dequeue() : poslednje;
+                string[] delovi = odgovor.Split(new[] { ':' }, 2);
+                Poruke.Add(string.Join(" ", dijalog.Controls.OfType<Label>().Select(l => l.Text)));
+                if (delovi.Length > 1) dijalog.Controls.OfType<TextBox>().Single().Text = delovi[1];
+                Svi(dijalog).OfType<Button>().Single(b => b.Text == delovi[0]).PerformClick();
+            };
+            timer.Start();
+        }
+
+        static System.Collections.Generic.IEnumerable<Control> Svi(Control c) {
+            return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Svi(x)));
+        }
+
+        public void Dispose() { timer.Dispose(); }
     }
 }

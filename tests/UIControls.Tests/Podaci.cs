@@ -1,0 +1,57 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using MSWData;
+using MSWData.MSWArtikli;
+using MSWData.Prijem;
+
+namespace UIControls.Tests {
+    /// <summary>svaki test dobija svoj folder podataka (tekuci folder, dataPath je ".") sa fajlom koji prvo upise</summary>
+    static class Podaci {
+        public static string NoviFolder() {
+            string folder = Path.Combine(Path.GetTempPath(), "msw-test-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(folder, "share"));
+            Environment.CurrentDirectory = folder;
+            return folder;
+        }
+
+        /// <summary>artikli A-100 (faktorp 2, deklaracija), A-200 (faktorp 1), A-300 (nije ni na jednom dokumentu)</summary>
+        public static Baza Artikli() {
+            var b = new Baza();
+            b.JediniceMere.Add(new JedinicaMere { jmID = 1, sifraJM = "KOM" });
+            b.Artikli.Add(new ArtikalData { artID = 1, artikal = "A-100", opis = "Šraf", faktorp = 2, jmID = 1, adrpolice = "P1" });
+            b.Artikli.Add(new ArtikalData { artID = 2, artikal = "A-200", opis = "Matica", faktorp = 1, jmID = 1 });
+            b.Artikli.Add(new ArtikalData { artID = 3, artikal = "A-300", opis = "Podloška", faktorp = 1, jmID = 1 });
+            for (int i = 1; i <= 3; i++) b.Barkodovi.Add(new Barkod { barkodID = i, artID = i, barkod = "86000" + i });
+            b.Deklaracije.Add(new Deklaracija { artID = 1, kodJID = 1, deklTipID = 1, tekst = "Sastav: čelik" });
+            return b;
+        }
+
+        /// <summary>isporuka ISP-1 dobavljaca D-7: PR-10 (A-100 x4, A-200 x1) i PR-11 (A-100 x2)</summary>
+        public static Baza Prijem() {
+            Baza b = Artikli();
+            b.Dobavljaci.Add(new Dobavljac { dobID = 7, brojDobavljaca = "D-7", imeDobavljaca = "Dobavljač" });
+            b.Prijemi.Add(new PrijemHeder { priID = 10, brojPrijema = "PR-10", brojIsporukeDob = "ISP-1", dobID = 7 });
+            b.Prijemi.Add(new PrijemHeder { priID = 11, brojPrijema = "PR-11", brojIsporukeDob = "ISP-1", dobID = 7 });
+            b.PrijemiRedovi.Add(new PrijemRed { praID = 100, priID = 10, brReda = 1, artID = 1, potrebno = 4 });
+            b.PrijemiRedovi.Add(new PrijemRed { praID = 101, priID = 10, brReda = 2, artID = 2, potrebno = 1 });
+            b.PrijemiRedovi.Add(new PrijemRed { praID = 110, priID = 11, brReda = 1, artID = 1, potrebno = 2 });
+            return b;
+        }
+
+        public static void Upisi(Baza baza) {
+            Baza.Izmeni(b => {
+                foreach (var f in typeof(Baza).GetFields()) {
+                    if (!f.IsStatic && !f.IsLiteral) f.SetValue(b, f.GetValue(baza));
+                }
+                return true;
+            });
+        }
+
+        public static string[] Stampano(string stampac) {
+            string log = Path.Combine(Preferences.dataPath, stampac, "stampano.txt");
+            for (int i = 0; i < 100 && !File.Exists(log); i++) Ui.Pump(50);
+            return File.Exists(log) ? File.ReadAllLines(log) : new string[0];
+        }
+    }
+}
