@@ -14,8 +14,10 @@ namespace Example {
                 prijem.prikaziEtikete += (s, e) => Console.WriteLine("prikaziEtikete");
                 prijem.prikaziPaletu += (s, plID) => Console.WriteLine("prikaziPaletu " + plID);
                 forma.Controls.Add(prijem);
+            } else if (ekran == "isporuka") {
+                forma.Controls.Add(new IsporukaCTL { Dock = DockStyle.Fill });
             } else {
-                Console.Error.WriteLine("Upotreba: Example.exe prijem");
+                Console.Error.WriteLine("Upotreba: Example.exe prijem|isporuka");
                 return;
             }
             Application.Run(forma);

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Xml.Serialization;
 using MSWData.MSWArtikli;
+using SELVAROData;
 
 namespace MSWData {
     /// <summary>
@@ -25,6 +26,11 @@ namespace MSWData {
         public List<Paleta> Palete = new List<Paleta>();
         public List<PaletaStavka> PaleteStavke = new List<PaletaStavka>();
         public List<IzdataDeklaracija> IzdateDeklaracije = new List<IzdataDeklaracija>();
+        public List<Porudzbine.Porudzbina> Porudzbine = new List<Porudzbine.Porudzbina>();
+        public List<Porudzbine.PorudzbinaRed> PorudzbineRedovi = new List<Porudzbine.PorudzbinaRed>();
+        public List<PorudzbineZadaciLinijeKorpe> Korpe = new List<PorudzbineZadaciLinijeKorpe>();
+        public List<Porudzbine.Pik> Pikovi = new List<Porudzbine.Pik>();
+        public List<Porudzbine.DnevnikStavka> Dnevnik = new List<Porudzbine.DnevnikStavka>();
 
         public static string Putanja {
             get { return Path.Combine(Preferences.dataPath, ImeFajla); }

@@ -435,10 +435,26 @@ namespace Telerik.WinControls.UI {
         public void ResumeUpdate() { EndUpdate(); }
 
         internal void LoadRows() {
+            foreach (GridViewRowInfo r in rows) {
+                if (r.DataBoundItem is INotifyPropertyChanged) ((INotifyPropertyChanged)r.DataBoundItem).PropertyChanged -= Item_PropertyChanged;
+            }
             rows.Clear();
             if (dataSource is IEnumerable)
-                foreach (object item in (IEnumerable)dataSource) rows.Add(new GridViewDataRowInfo(this, item));
+                foreach (object item in (IEnumerable)dataSource) {
+                    rows.Add(new GridViewDataRowInfo(this, item));
+                    if (item is INotifyPropertyChanged) ((INotifyPropertyChanged)item).PropertyChanged += Item_PropertyChanged;
+                }
             ShowRows();
+        }
+
+        // objekat koji javi promenu ponovo se prikazuje
+        void Item_PropertyChanged(object sender, PropertyChangedEventArgs e) {
+            if (InvokeRequired) {
+                BeginInvoke(new Action(() => Item_PropertyChanged(sender, e)));
+                return;
+            }
+            GridViewRowInfo row = rows.FirstOrDefault(r => r.DataBoundItem == sender);
+            if (row != null) InvalidateRow(row);
         }
 
         internal void SyncColumns() {

@@ -10,6 +10,7 @@ namespace MSWData.MSWArtikli {
         [XmlAttribute] public string adrpolice { get; set; }
         [XmlAttribute] public string adrpolice2 { get; set; }
         [XmlAttribute] public int jmID { get; set; }
+        [XmlAttribute] public decimal masa { get; set; }
     }
 
     public static class ArtikalLookup {
