@@ -35,19 +35,20 @@ namespace MSWReports {
         }
 
         public void red(string tekst, XFont f = null) {
-            f = f ?? font;
-            if (y + f.Height > dokument.Pages[dokument.PageCount - 1].Height.Point - 20) novaStrana(dokument.Pages[0].Width.Point, dokument.Pages[0].Height.Point);
-            g.DrawString(tekst ?? "", f, XBrushes.Black, new XPoint(30, y + f.Height));
-            y += f.Height * 1.3;
+            napisi(new double[] { 30 }, f ?? font, tekst);
         }
 
         /// <summary>red tabele: kolone na datim x pozicijama</summary>
         public void tabela(double[] x, params object[] celije) {
-            if (y + font.Height > dokument.Pages[dokument.PageCount - 1].Height.Point - 20) novaStrana(dokument.Pages[0].Width.Point, dokument.Pages[0].Height.Point);
+            napisi(x, font, celije);
+        }
+
+        void napisi(double[] x, XFont f, params object[] celije) {
+            if (y + f.Height > dokument.Pages[dokument.PageCount - 1].Height.Point - 20) novaStrana(dokument.Pages[0].Width.Point, dokument.Pages[0].Height.Point);
             for (int i = 0; i < celije.Length; i++) {
-                g.DrawString(Convert.ToString(celije[i]), font, XBrushes.Black, new XPoint(x[i], y + font.Height));
+                g.DrawString(Convert.ToString(celije[i]), f, XBrushes.Black, new XPoint(x[i], y + f.Height));
             }
-            y += font.Height * 1.3;
+            y += f.Height * 1.3;
         }
 
         public string sacuvaj(string putanja) {

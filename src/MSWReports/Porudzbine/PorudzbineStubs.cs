@@ -19,7 +19,7 @@ namespace MSWReports.Porudzbine {
         }
 
         public void PrintAndSave(string fileName, string printer) {
-            Izvestaj.stampaj(ListaNedostajucihStub.napravi(odvojeni ? "Lista odvojenih artikala" : "Lista za pakovanje", lista, datum, final, stampajMase).sacuvajUDataPath(fileName), printer, 1);
+            Izvestaj.stampaj(ListaPorudzbine.napravi(odvojeni ? "Lista odvojenih artikala" : "Lista za pakovanje", lista, datum, final, stampajMase).sacuvajUDataPath(fileName), printer, 1);
         }
 
         public void Dispose() { }
@@ -38,14 +38,19 @@ namespace MSWReports.Porudzbine {
         }
 
         public void SaveOnly(string fileName) {
-            napravi("Lista neodvojenih artikala", lista, datum, final, false).sacuvajUDataPath(fileName);
+            ListaPorudzbine.napravi("Lista neodvojenih artikala", lista, datum, final, false).sacuvajUDataPath(fileName);
         }
 
         public void PrintAndSave(string fileName, string printer) {
-            string fajl = napravi("Lista neodvojenih artikala", lista, datum, final, false).sacuvajUDataPath(fileName);
+            string fajl = ListaPorudzbine.napravi("Lista neodvojenih artikala", lista, datum, final, false).sacuvajUDataPath(fileName);
             Izvestaj.stampaj(fajl, printer, 1);
         }
 
+        public void Dispose() { }
+    }
+
+    /// <summary>zajednicki izgled lista porudzbine</summary>
+    static class ListaPorudzbine {
         internal static Izvestaj napravi(string naslov, List<MSW_VW_PorudzbineKomplet> lista, DateTime datum, bool final, bool mase) {
             var izvestaj = new Izvestaj(naslov + (final ? " (konačna)" : ""));
             izvestaj.red("Porudžbina: " + lista[0].brojPorudzbine + "    Datum: " + datum.ToString("dd.MM.yyyy HH:mm"));
@@ -57,7 +62,5 @@ namespace MSWReports.Porudzbine {
             if (mase) izvestaj.red("Ukupna masa: " + lista.Sum(r => r.masa).ToString("0.00"));
             return izvestaj;
         }
-
-        public void Dispose() { }
     }
 }
