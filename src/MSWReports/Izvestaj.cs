@@ -21,6 +21,9 @@ namespace MSWReports {
         }
 
         public Izvestaj(string naslov, double sirina = 595, double visina = 842) {
+            // bez kompresije: zlib pod Mono-om daje tokove sa pogresnim kontrolnim zbirom
+            dokument.Options.NoCompression = true;
+            dokument.Options.CompressContentStreams = false;
             novaStrana(sirina, visina);
             red(naslov, naslovFont);
         }
