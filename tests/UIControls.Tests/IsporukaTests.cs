@@ -38,12 +38,7 @@ namespace UIControls.Tests {
         }
 
         static void Ekran(Action<Form, IsporukaCTL> test) {
-            Podaci.NoviFolder();
-            Podaci.Upisi(Podaci.Isporuka());
-            Ui.Run(() => {
-                var ctl = new IsporukaCTL();
-                using (Form form = Ui.Show(ctl)) test(form, ctl);
-            });
+            Podaci.Ekran(Podaci.Isporuka(), test);
         }
 
         [Fact]

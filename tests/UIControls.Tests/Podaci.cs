@@ -73,6 +73,16 @@ namespace UIControls.Tests {
             });
         }
 
+        /// <summary>ekran na prikazanoj formi, nad svojim folderom i datim fajlom podataka</summary>
+        public static void Ekran<T>(Baza baza, Action<System.Windows.Forms.Form, T> test) where T : System.Windows.Forms.Control, new() {
+            NoviFolder();
+            Upisi(baza);
+            Ui.Run(() => {
+                var ctl = new T();
+                using (System.Windows.Forms.Form form = Ui.Show(ctl)) test(form, ctl);
+            });
+        }
+
         public static string[] Stampano(string stampac) {
             string log = Path.Combine(Preferences.dataPath, stampac, "stampano.txt");
             for (int i = 0; i < 100 && !File.Exists(log); i++) Ui.Pump(50);

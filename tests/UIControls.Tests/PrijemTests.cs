@@ -60,12 +60,7 @@ namespace UIControls.Tests {
         }
 
         static void Ekran(Action<Form, PrijemCTL> test) {
-            Podaci.NoviFolder();
-            Podaci.Upisi(Podaci.Prijem());
-            Ui.Run(() => {
-                var ctl = new PrijemCTL();
-                using (Form form = Ui.Show(ctl)) test(form, ctl);
-            });
+            Podaci.Ekran(Podaci.Prijem(), test);
         }
 
         [Fact]
