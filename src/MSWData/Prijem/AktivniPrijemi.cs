@@ -114,7 +114,7 @@ namespace MSWData.Prijem {
             if (kandidati.Count == 0) return new Rezultat(statusiRezultata.NemaArtikla);
             try {
                 return Baza.Izmeni(b => {
-                    foreach (PrijemKomplet l in kandidati) l.prijemRed = b.PrijemiRedovi.Find(r => r.praID == l.prijemRed.praID) ?? l.prijemRed;
+                    foreach (PrijemKomplet l in kandidati) procitaj(b, l);
                     PrijemKomplet prk = kandidati.FirstOrDefault(l => l.prijemRed.primljeno < l.prijemRed.potrebno);
                     decimal kolicina = (b.artikal(artID) ?? kandidati[0].art).faktorp;
                     if (prk == null || prk.prijemRed.primljeno + kolicina > prk.prijemRed.potrebno) {
@@ -161,13 +161,17 @@ namespace MSWData.Prijem {
 
         /// <summary>ponovo cita liniju iz fajla</summary>
         public void osveziPodatkeLinije(PrijemKomplet prk) {
-            prk.prijemRed = Baza.Ucitaj().PrijemiRedovi.Find(r => r.praID == prk.prijemRed.praID) ?? prk.prijemRed;
+            procitaj(Baza.Ucitaj(), prk);
+        }
+
+        static void procitaj(Baza b, PrijemKomplet prk) {
+            prk.prijemRed = b.PrijemiRedovi.Find(r => r.praID == prk.prijemRed.praID) ?? prk.prijemRed;
         }
 
         public void resetKolicina() {
             Baza.Izmeni(b => {
                 foreach (PrijemKomplet l in linije) {
-                    l.prijemRed = b.PrijemiRedovi.Find(r => r.praID == l.prijemRed.praID) ?? l.prijemRed;
+                    procitaj(b, l);
                     l.prijemRed.primljeno = 0;
                 }
                 return true;
@@ -175,7 +179,8 @@ namespace MSWData.Prijem {
         }
 
         public List<MSW_VW_PrijemiKomplet> listaNedostajucih() {
-            foreach (PrijemKomplet l in linije) osveziPodatkeLinije(l);
+            Baza baza = Baza.Ucitaj();
+            foreach (PrijemKomplet l in linije) procitaj(baza, l);
             return linije.Where(l => l.prijemRed.primljeno != l.prijemRed.potrebno).Select(l => new MSW_VW_PrijemiKomplet {
                 brojIsporukeDob = l.prisig.PrijemiHederi.brojIsporukeDob, brojPrijema = l.prisig.brojPrijema, brReda = l.prijemRed.brReda,
                 artikal = l.art?.artikal, opis = l.art?.opis, sifraJM = l.jed?.sifraJM, potrebno = l.prijemRed.potrebno, primljeno = l.prijemRed.primljeno
