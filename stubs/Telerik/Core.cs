@@ -66,7 +66,6 @@ namespace Telerik.WinControls {
         public RootRadElement RootElement { get; } = new RootRadElement();
         public string ThemeName { get; set; }
         public bool EnableGestures { get; set; }
-        public bool AllowShowFocusCues { get; set; }
         public void BeginInit() { }
         public void EndInit() { }
 

@@ -15,7 +15,7 @@ using System.Windows.Forms;
 using Telerik.WinControls.Data;
 
 namespace Telerik.WinControls.UI {
-    public enum SystemRowPosition { Top, Bottom }
+    public enum SystemRowPosition { Bottom = 1 }
     public enum GridViewClipboardCopyMode { EnableAlwaysIncludeHeaderText = 2 }
     public enum GridViewClipboardPasteMode { Disable = 0 }
 
@@ -222,7 +222,6 @@ namespace Telerik.WinControls.UI {
 
         public object Value {
             get { return ColumnInfo.GetValue(row.DataBoundItem); }
-            set { ColumnInfo.SetValue(row.DataBoundItem, value); row.InvalidateRow(); }
         }
 
         string errorText;
@@ -300,32 +299,21 @@ namespace Telerik.WinControls.UI {
         internal GridViewRowCollection(List<GridViewRowInfo> rows) {
             this.rows = rows;
         }
-        public int Count { get { return rows.Count; } }
-        public GridViewRowInfo this[int index] { get { return rows[index]; } }
         public IEnumerator<GridViewRowInfo> GetEnumerator() { return rows.GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
 
-    public class GridRowElement {
-        internal GridRowElement(GridViewRowInfo row) {
-            RowInfo = row;
-        }
-        public GridViewRowInfo RowInfo { get; }
-    }
+    public class GridRowElement { }
 
-    public class GridDataRowElement : GridRowElement {
-        internal GridDataRowElement(GridViewRowInfo row) : base(row) { }
-    }
+    public class GridDataRowElement : GridRowElement { }
 
     /// <summary>celija koju kolona bira kroz GetCellType; ono sto SetContentCore upise u Text je prikazano</summary>
     public class GridDataCellElement : TextBlockElement {
         public GridDataCellElement(GridViewColumn column, GridRowElement row) {
             ColumnInfo = column;
-            RowElement = row;
         }
 
         public GridViewColumn ColumnInfo { get; }
-        public GridRowElement RowElement { get; }
 
         protected virtual Type ThemeEffectiveType {
             get { return typeof(GridDataCellElement); }
@@ -400,7 +388,7 @@ namespace Telerik.WinControls.UI {
             view.CellFormatting += View_CellFormatting;
             view.CellBeginEdit += View_CellBeginEdit;
             view.CellValidating += View_CellValidating;
-            view.CellEndEdit += View_CellEndEdit;
+            view.KeyPress += View_KeyPress;
         }
 
         public GridViewTemplate MasterTemplate { get; }
@@ -461,7 +449,7 @@ namespace Telerik.WinControls.UI {
             if (view.Columns.Count != Columns.Count) {
                 view.Columns.Clear();
                 foreach (GridViewDataColumn c in Columns)
-                    view.Columns.Add(new DataGridViewTextBoxColumn { Name = c.Name, ValueType = typeof(string), SortMode = DataGridViewColumnSortMode.NotSortable });
+                    view.Columns.Add(new DataGridViewTextBoxColumn { Name = c.Name, ValueType = typeof(string), SortMode = DataGridViewColumnSortMode.NotSortable, CellTemplate = new EditCell() });
             }
             for (int i = 0; i < Columns.Count; i++) {
                 GridViewDataColumn c = Columns[i];
@@ -583,7 +571,7 @@ namespace Telerik.WinControls.UI {
             if (type == null || type == typeof(GridDataCellElement) || !typeof(GridDataCellElement).IsAssignableFrom(type)) return null;
             GridDataCellElement element;
             if (!row.elements.TryGetValue(column, out element)) {
-                var rowElement = new GridDataRowElement(row);
+                var rowElement = new GridDataRowElement();
                 element = (GridDataCellElement)Activator.CreateInstance(type, column, rowElement);
                 if (!element.IsCompatible(column, rowElement)) element = null;
                 else element.Initialize();
@@ -614,12 +602,39 @@ namespace Telerik.WinControls.UI {
             }
         }
 
-        void View_CellEndEdit(object sender, DataGridViewCellEventArgs e) {
-            GridViewRowInfo row = RowAt(e.RowIndex);
-            CellEndEdit?.Invoke(this, new GridViewCellEventArgs(row, Columns[e.ColumnIndex]));
-            // prikaz koji je cekao kraj edita
-            if (pending && IsHandleCreated) BeginInvoke(new Action(ShowRows));
-            else InvalidateRow(row);
+        // Telerik otvara editor iz KeyPress-a (GridRowBehavior.ProcessAlphaNumericKey): taster koji je forma vec obradila ne stize ovde
+        void View_KeyPress(object sender, KeyPressEventArgs e) {
+            if (char.IsControl(e.KeyChar) || !view.BeginEdit(false)) return;
+            view.EditingControl.Text = e.KeyChar.ToString();
+            ((TextBox)view.EditingControl).SelectionStart = 1;
+            e.Handled = true;
+        }
+
+        // Mono posle zatvaranja editora fokusira grid; Telerik tek tada javlja CellEndEdit, pa fokus odredjuje njegov handler
+        void EditEnded(int rowIndex, int columnIndex) {
+            GridViewRowInfo row = RowAt(rowIndex);
+            BeginInvoke(new Action(() => {
+                CellEndEdit?.Invoke(this, new GridViewCellEventArgs(row, Columns[columnIndex]));
+                // prikaz koji je cekao kraj edita
+                if (pending) ShowRows();
+                else InvalidateRow(row);
+            }));
+        }
+
+        /// <summary>
+        /// celija kao u Telerik-u: taster ne otvara editor (otvara ga KeyPress grida), a kad se editor zatvori (i Escape-om)
+        /// fokus ostaje u gridu, ne prelazi na sledecu kontrolu ekrana, pa ide CellEndEdit
+        /// </summary>
+        class EditCell : DataGridViewTextBoxCell {
+            public override bool KeyEntersEditMode(KeyEventArgs e) {
+                return false;
+            }
+
+            public override void DetachEditingControl() {
+                DataGridView.Focus();
+                base.DetachEditingControl();
+                ((RadGridView)DataGridView.Parent).EditEnded(RowIndex, ColumnIndex);
+            }
         }
     }
 }

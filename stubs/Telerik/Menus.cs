@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using System.Windows.Forms.VisualStyles;
 
 namespace Telerik.WinControls.UI {
     public class RadMenuItem : RadItem {
@@ -25,7 +26,6 @@ namespace Telerik.WinControls.UI {
 
     public class RadButton : Button, ISupportInitialize {
         public RootRadElement RootElement { get; } = new RootRadElement();
-        public string ThemeName { get; set; }
         public bool AllowShowFocusCues { get; set; }
         public bool Focusable {
             get { return GetStyle(ControlStyles.Selectable); }
@@ -35,11 +35,18 @@ namespace Telerik.WinControls.UI {
         public void EndInit() { }
     }
 
-    /// <summary>dugme koje na klik prikazuje svoje stavke; DropDownOpening ide pre prikaza</summary>
-    public class RadDropDownButton : RadButton {
+    /// <summary>
+    /// dugme koje na klik prikazuje svoje stavke; DropDownOpening ide pre prikaza. Kao u Telerik-u je RadControl, a ne
+    /// IButtonControl: kad je u fokusu nije podrazumevano dugme forme, pa ga Enter skeniranja ne pritiska
+    /// </summary>
+    public class RadDropDownButton : RadControl {
         readonly ContextMenuStrip menu = new ContextMenuStrip();
         public RadItemCollection Items { get; } = new RadItemCollection();
         public event EventHandler DropDownOpening;
+
+        protected override void OnPaint(PaintEventArgs e) {
+            ButtonRenderer.DrawButton(e.Graphics, ClientRectangle, Text, Font, false, PushButtonState.Normal);
+        }
 
         protected override void OnClick(EventArgs e) {
             base.OnClick(e);

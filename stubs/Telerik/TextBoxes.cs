@@ -30,6 +30,14 @@ namespace Telerik.WinControls.UI {
     public class RadTextBox : TextBox, ISupportInitialize {
         public RadTextBox() {
             TextBoxElement = new RadTextBoxElement(new RadTextBoxItem(this));
+            ContextMenu = null;
+        }
+
+        // polje nema svoj meni (Mono-ov meni TextBox-a: Undo, Cut, Copy...), a prazan ContextMenuStrip (cmTXT ekrana)
+        // se kao u .NET-u ne otvara: desni klik prikazuje samo RadContextMenu polja
+        protected override void WndProc(ref Message m) {
+            const int WM_CONTEXTMENU = 0x7B;
+            if (m.Msg != WM_CONTEXTMENU || ContextMenuStrip?.Items.Count > 0) base.WndProc(ref m);
         }
 
         public RadTextBoxElement TextBoxElement { get; }

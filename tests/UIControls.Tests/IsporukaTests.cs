@@ -137,6 +137,22 @@ namespace UIControls.Tests {
         }
 
         [Fact]
+        public void Posle_izmene_Enterom_fokus_je_u_polju_artikla_a_ekran_otkljucan() {
+            Ekran((form, ctl) => {
+                Ucitaj(form, ctl, "POR-20");
+                DataGridView view = PrijemTests.View(ctl, "radGridView1");
+                view.CurrentCell = view.Rows[Red(view, 201)].Cells["odvojeno"];
+                view.BeginEdit(true);
+                Ui.Type(form, "1\r");
+                Ui.Pump();
+                Assert.Equal(1, Linija(201).odvojeno);
+                Assert.True(F<RadTextBox>(ctl, "txt_artikal").ContainsFocus);
+                Assert.True(F<CheckBox>(ctl, "cb_autoDeklaracije").Enabled);
+                Assert.False(F<TokenTextBox>(ctl, "ttxt_filterBroja").captured);
+            });
+        }
+
+        [Fact]
         public void Stampa_lista_pravi_PDF_stampa_ga_i_salje_na_share() {
             Ekran((form, ctl) => {
                 Ucitaj(form, ctl, "POR-20");

@@ -132,6 +132,38 @@ namespace UIControls.Tests {
         }
 
         [Fact]
+        public void Skeniranje_dok_je_grid_u_fokusu_ne_otvara_editor_celije() {
+            Ekran((form, ctl) => {
+                Ucitaj(form, ctl, "ISP-1");
+                DataGridView view = View(ctl, "rgv_listaP");
+                view.CurrentCell = view.Rows[Red(view, 100)].Cells["primljeno"];
+                view.Focus();
+                Ui.Type(form, "860001\r");
+                Assert.False(view.IsCurrentCellInEditMode);
+                Assert.Equal(2, Primljeno(100));
+            });
+        }
+
+        [Fact]
+        public void Enter_skeniranja_ne_pritiska_dugme_menija_u_fokusu() {
+            Ekran((form, ctl) => {
+                Ucitaj(form, ctl, "ISP-1");
+                F<RadDropDownButton>(ctl, "rdb_palete").Focus();
+                Ui.Type(form, "A-200\r");
+                Assert.Equal(1, Primljeno(101));
+            });
+        }
+
+        [Fact]
+        public void Dijalog_palete_prima_skeniranu_referencu_i_Enter() {
+            Ekran((form, ctl) => {
+                Ucitaj(form, ctl, "ISP-1");
+                using (new Odgovori("PAL-7\r")) F<RadMenuItem>(ctl, "rmi_zapocniPaletu").PerformClick();
+                Assert.Equal("PAL-7", Baza.Ucitaj().Palete.Single().palletReference);
+            });
+        }
+
+        [Fact]
         public void Akcije_resetuju_kolicine_i_zakljucuju_prijem() {
             Ekran((form, ctl) => {
                 Ucitaj(form, ctl, "ISP-1");

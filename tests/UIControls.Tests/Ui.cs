@@ -62,15 +62,23 @@ namespace UIControls.Tests {
             return root.Focused ? root : null;
         }
 
-        /// <summary>tasteri kao od tastature (i barkod citaca): WM_KEYDOWN i WM_CHAR fokusiranoj kontroli forme</summary>
+        /// <summary>
+        /// tasteri kao od tastature (i barkod citaca): WM_KEYDOWN i WM_CHAR fokusiranoj kontroli forme, pre toga kao u petlji
+        /// poruka PreProcessControlMessage (tasteri dijaloga: Enter pritiska dugme u fokusu ili AcceptButton)
+        /// </summary>
         public static void Type(Form form, string text) {
             foreach (char c in text) {
-                Control target = Focused(form) ?? form;
                 Keys key = c == '\r' ? Keys.Return : c == '\x1b' ? Keys.Escape : (Keys)char.ToUpper(c);
-                wndProc.Invoke(target, new object[] { Message.Create(target.Handle, 0x100, (IntPtr)(int)key, IntPtr.Zero) });
-                wndProc.Invoke(target, new object[] { Message.Create(target.Handle, 0x102, (IntPtr)(int)c, IntPtr.Zero) });
+                Posalji(form, 0x100, (int)key);
+                Posalji(form, 0x102, c);
                 Pump(5);
             }
+        }
+
+        static void Posalji(Form form, int poruka, int taster) {
+            Control target = Focused(form) ?? form;
+            Message m = Message.Create(target.Handle, poruka, (IntPtr)taster, IntPtr.Zero);
+            if (target.PreProcessControlMessage(ref m) != PreProcessControlState.MessageProcessed) wndProc.Invoke(target, new object[] { m });
         }
 
         public static T Field<T>(object owner, string name) {
@@ -80,7 +88,10 @@ namespace UIControls.Tests {
 }
 
 namespace UIControls.Tests {
-    /// <summary>odgovara na modalne dijaloge koji se otvore: redom data dugmad ("OK:tekst" prvo upise tekst u polje dijaloga)</summary>
+    /// <summary>
+    /// odgovara na modalne dijaloge koji se otvore: redom data dugmad ("OK:tekst" prvo upise tekst u polje dijaloga);
+    /// odgovor koji se zavrsava sa \r se kuca u dijalog, kao sa tastature
+    /// </summary>
     class Odgovori : IDisposable {
         readonly Timer timer = new Timer { Interval = 50 };
         readonly System.Collections.Generic.Queue<string> dugmad;
@@ -96,6 +107,12 @@ namespace UIControls.Tests {
                 string odgovor = this.dugmad.Count > 0 ? this.dugmad.Dequeue() : poslednje;
                 string[] delovi = odgovor.Split(new[] { ':' }, 2);
                 Poruke.Add(string.Join(" ", dijalog.Controls.OfType<Label>().Select(l => l.Text)));
+                if (odgovor.EndsWith("\r")) {
+                    timer.Stop();
+                    Ui.Type(dijalog, odgovor);
+                    timer.Start();
+                    return;
+                }
                 if (delovi.Length > 1) dijalog.Controls.OfType<TextBox>().Single().Text = delovi[1];
                 Svi(dijalog).OfType<Button>().Single(b => b.Text == delovi[0]).PerformClick();
             };

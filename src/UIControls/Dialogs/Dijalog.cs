@@ -48,7 +48,8 @@ namespace UIControls.Dialogs {
             set { base.Text = value; }
         }
 
-        public override string Text {
+        // pitanje samo skriva Form.Text: naslov prozora (Title) je Form.Text, iz koga ga Mono i cita
+        public new string Text {
             get { return poruka.Text; }
             set { poruka.Text = value; }
         }

@@ -14,6 +14,7 @@ namespace UIControls.Dialogs {
             poruka.Text = "Skenirajte ili unesite referencu palete:";
             Controls.Add(txt_referenca);
             txt_referenca.BringToFront();
+            ActiveControl = txt_referenca;
             CancelButton = dugme("Otkaži", DialogResult.Cancel);
             AcceptButton = dugme("OK", DialogResult.OK);
         }
