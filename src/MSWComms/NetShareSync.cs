@@ -7,14 +7,11 @@ namespace MSWComms {
     /// (na ovoj masini lokalni folder stoji umesto share-a); host i nalog su za prijavu na share.
     /// </summary>
     public class NetShareSync : IDisposable {
-        readonly string dataPath, netPath, netHost, netUser, netPass;
+        readonly string dataPath, netPath;
 
         public NetShareSync(string dataPath, string netPath, string netHost, string netUser, string netPass) {
             this.dataPath = dataPath;
             this.netPath = netPath;
-            this.netHost = netHost;
-            this.netUser = netUser;
-            this.netPass = netPass;
         }
 
         public void UploadFile(string fileName, bool prepisi) {

@@ -6,7 +6,6 @@ namespace UIControls {
     public class ArtikalInfo : UserControl {
         readonly Label lbl_barkod = new Label(), lbl_artikal = new Label(), lbl_opis = new Label();
         readonly Label lbl_faktor = new Label(), lbl_kolicina = new Label(), lbl_paleta = new Label();
-        decimal? faktor, kolicina;
 
         public ArtikalInfo() {
             var tabela = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 6, RowCount = 2 };
@@ -28,20 +27,12 @@ namespace UIControls {
 
         public bool autoFade { get; set; }
 
-        public string Barkod { get { return lbl_barkod.Text; } set { lbl_barkod.Text = value; } }
+        public string Barkod { set { lbl_barkod.Text = value; } }
         public string Artikal { get { return lbl_artikal.Text; } set { lbl_artikal.Text = value; } }
-        public string Opis { get { return lbl_opis.Text; } set { lbl_opis.Text = value; } }
+        public string Opis { set { lbl_opis.Text = value; } }
         public string BrojPalete { get { return lbl_paleta.Text; } set { lbl_paleta.Text = value; } }
-
-        public decimal? Faktor {
-            get { return faktor; }
-            set { faktor = value; lbl_faktor.Text = value?.ToString("0.##"); }
-        }
-
-        public decimal? Kolicina {
-            get { return kolicina; }
-            set { kolicina = value; lbl_kolicina.Text = value?.ToString("0.##"); }
-        }
+        public decimal? Faktor { set { lbl_faktor.Text = value?.ToString("0.##"); } }
+        public decimal? Kolicina { set { lbl_kolicina.Text = value?.ToString("0.##"); } }
 
         public void Clear() {
             Barkod = Artikal = Opis = BrojPalete = null;

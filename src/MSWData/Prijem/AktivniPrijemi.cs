@@ -28,7 +28,6 @@ namespace MSWData.Prijem {
 
     /// <summary>zaglavlje prijema sa dobavljacem</summary>
     public class PrijemiHederi {
-        public int priID { get; set; }
         public string brojPrijema { get; set; }
         public string brojIsporukeDob { get; set; }
         public string brojDobavljaca { get; set; }
@@ -79,7 +78,7 @@ namespace MSWData.Prijem {
             foreach (PrijemHeder p in prijemi) {
                 Dobavljac dob = baza.Dobavljaci.Find(d => d.dobID == p.dobID);
                 var ps = new PrijemiSignalling {
-                    PrijemiHederi = new PrijemiHederi { priID = p.priID, brojPrijema = p.brojPrijema, brojIsporukeDob = p.brojIsporukeDob, brojDobavljaca = dob?.brojDobavljaca, imeDobavljaca = dob?.imeDobavljaca }
+                    PrijemiHederi = new PrijemiHederi { brojPrijema = p.brojPrijema, brojIsporukeDob = p.brojIsporukeDob, brojDobavljaca = dob?.brojDobavljaca, imeDobavljaca = dob?.imeDobavljaca }
                 };
                 Prijemi.Add(p.priID, ps);
                 foreach (PrijemRed red in baza.PrijemiRedovi.Where(r => r.priID == p.priID).OrderBy(r => r.brReda)) {
