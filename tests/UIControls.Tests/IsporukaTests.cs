@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Concurrent;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using MSWData;
 using MSWData.Porudzbine;
@@ -103,7 +105,11 @@ namespace UIControls.Tests {
                     Assert.StartsWith("Korpa ne pripada aktivnim porudžbinama.", o.Poruke.Single());
                 }
 
-                Ui.Type(form, "K001\r");
+                // ponovno ucitavanje porudzbina gasi aktivnu korpu; druga korpa filtrira svoje linije
+                Ui.Type(form, "K002\r");
+                Ucitaj(form, ctl, "POR-21|POR-20");
+                using (new Odgovori("OK")) Ui.Type(form, "K001\r");
+                Assert.Equal(new[] { 200, 201 }, view.Rows.Cast<DataGridViewRow>().Select(r => ((LinijaPorudzbineKomplet)((GridViewRowInfo)r.Tag).DataBoundItem).porudzbinaRed.paID).OrderBy(p => p));
                 using (new Odgovori("Da")) F<RadMenuItem>(ctl, "mi_razveziKorpu").PerformClick();
                 Assert.True(Baza.Ucitaj().Korpe.Where(k => k.kpID == 1).All(k => !k.aktivna));
                 Assert.Equal(4, view.Rows.Count);
@@ -167,6 +173,22 @@ namespace UIControls.Tests {
                 }
                 Assert.Equal(3, Podaci.Stampano("DokumentStampac").Length);
                 Assert.Equal(2, Linija(200).odstampano);
+
+                string stampac = Path.Combine(Preferences.dataPath, "DokumentStampac");
+                Directory.Delete(stampac, true);
+                File.WriteAllText(stampac, "");
+                Ui.Type(form, "860001\r");
+                using (var o = new Odgovori("OK")) {
+                    F<RadMenuItem>(ctl, "mi_listap").PerformClick();
+                    Assert.StartsWith("Pojavio se problem prilikom štampe liste 'LZP POR-20.pdf'.", o.Poruke.Single());
+                }
+                using (var o = new Odgovori("Da", "OK")) {
+                    F<RadMenuItem>(ctl, "mi_potvrdi").PerformClick();
+                    Assert.StartsWith("Došlo je do problema prilikom potvrđivanja liste.", o.Poruke.Last());
+                }
+                Assert.False(Baza.Ucitaj().Porudzbine.Single(p => p.pID == 20).zakljucena);
+                Ucitaj(form, ctl, "POR-21");
+                Assert.Single(PrijemTests.View(ctl, "radGridView1").Rows);
             });
         }
 
@@ -194,6 +216,23 @@ namespace UIControls.Tests {
                 Baza.Izmeni(b => b.Pikovi.Single(p => p.paID == 210).kolicina = 2);
                 Ui.Pump(1500);
                 Assert.Equal((2m).ToString("0.00"), view.Rows[0].Cells["pikirano"].FormattedValue);
+            });
+        }
+
+        [Fact]
+        public void Zatvaranje_ekrana_zaustavlja_stampu_etiketa() {
+            Ui.Run(() => new IsporukaCTL().Dispose());
+            Ekran((form, ctl) => {
+                Ucitaj(form, ctl, "POR-20");
+                File.WriteAllText(Path.Combine(Preferences.dataPath, "EtiketeStampac"), "");
+                F<CheckBox>(ctl, "cb_autoDeklaracije").Checked = true;
+                using (new Odgovori("OK")) {
+                    Ui.Type(form, "860001\r");
+                    // nit stampe je uzela etiketu i javice gresku dok UI nit ceka njen kraj
+                    while (!F<ConcurrentQueue<DeklaracijaData>>(ctl, "deklprint").IsEmpty) Thread.Sleep(5);
+                    ctl.Dispose();
+                    Ui.Pump(500);
+                }
             });
         }
 

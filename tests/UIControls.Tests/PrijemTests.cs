@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using MSWData;
 using MSWData.Prijem;
@@ -109,6 +111,15 @@ namespace UIControls.Tests {
                     Assert.Equal(2, o.Poruke.Count);
                 }
                 Assert.Equal(1, Primljeno(101));
+
+                F<CheckBox>(ctl, "cb_autoDeklaracije").Checked = true;
+                using (var o = new Odgovori("OK")) {
+                    Ui.Type(form, "A-100\r");
+                    // etiketa je odstampana, a upis izdate deklaracije ne uspeva
+                    File.WriteAllText(Baza.Putanja, "<ovo nije baza");
+                    for (int i = 0; i < 100 && o.Poruke.Count == 0; i++) Ui.Pump(50);
+                    Assert.StartsWith("Pojavio se problem prilikom štampe deklaracija.", o.Poruke.Single());
+                }
             });
         }
 
@@ -216,6 +227,25 @@ namespace UIControls.Tests {
                 F<RadMenuItem>(ctl, "rmi_zavrsiPaletu").PerformClick();
                 Assert.True(Baza.Ucitaj().Palete.Single().zatvorena);
                 Assert.Equal("", F<ArtikalInfo>(ctl, "artikalInfo1").BrojPalete);
+            });
+        }
+
+        [Fact]
+        public void Zatvaranje_ekrana_zaustavlja_stampu_etiketa() {
+            Ui.Run(() => new PrijemCTL().Dispose());
+            Ekran((form, ctl) => {
+                Ucitaj(form, ctl, "ISP-1");
+                File.WriteAllText(Path.Combine(Preferences.dataPath, "EtiketeStampac"), "");
+                F<CheckBox>(ctl, "cb_autoDeklaracije").Checked = true;
+                Thread nit = F<Thread>(ctl, "printingThread");
+                using (new Odgovori("OK")) {
+                    Ui.Type(form, "860001\r");
+                    // nit stampe je uzela etiketu i javice gresku dok UI nit ceka njen kraj
+                    while (!F<ConcurrentQueue<DeklaracijaData>>(ctl, "deklprint").IsEmpty) Thread.Sleep(5);
+                    ctl.Dispose();
+                    Ui.Pump(500);
+                }
+                Assert.False(nit.IsAlive);
             });
         }
 

@@ -287,18 +287,24 @@ namespace UIControls
             {
                 this.rgv_listaP.SuspendLayout();
                 this.rgv_listaP.SuspendUpdate();
-                string poruka = "Da li ste sigurni da želite da potvrdite listu?";
-                DialogResult res = Dialogs.DaNeDijalog.Show(poruka, "Potvrda liste.");
-                if (res == DialogResult.Yes)
+                try
                 {
-                    ap.zakljuciListe();
-                    ap.closeOrders();
-                    this.refreshGridData();
-                    this.atb_brIsporuke.Text = "";
-                    this.ponistiPoljeArtikla();
+                    string poruka = "Da li ste sigurni da želite da potvrdite listu?";
+                    DialogResult res = Dialogs.DaNeDijalog.Show(poruka, "Potvrda liste.");
+                    if (res == DialogResult.Yes)
+                    {
+                        ap.zakljuciListe();
+                        ap.closeOrders();
+                        this.refreshGridData();
+                        this.atb_brIsporuke.Text = "";
+                        this.ponistiPoljeArtikla();
+                    }
                 }
-                this.rgv_listaP.ResumeLayout();
-                this.rgv_listaP.ResumeUpdate();
+                finally
+                {
+                    this.rgv_listaP.ResumeLayout();
+                    this.rgv_listaP.ResumeUpdate();
+                }
             }
         }
 
@@ -698,12 +704,12 @@ namespace UIControls
         {
             stopPrintingThread();
             printingThread = new Thread(this.deklaracijePrintingLoop);
+            runPrinting = true;
             printingThread.Start();
         }
 
         private void deklaracijePrintingLoop()
         {
-            runPrinting = true;
             int i = 0;
             while (runPrinting)
             {
@@ -734,7 +740,7 @@ namespace UIControls
                 }
                 catch (Exception e)
                 {
-                    throw new Exception("Pojavio se problem prilikom štampe deklaracija.", e);
+                    prikaziPoruku("Pojavio se problem prilikom štampe deklaracija.\n\r" + ExceptionProcessing.ExtractMessage(e));
                 }
                 finally
                 {
@@ -757,7 +763,8 @@ namespace UIControls
 
         protected void disposeCTLS()
         {
-            this.bp.gotBarcode -= bp_gotBarcode;
+            if (this.bp != null)
+                this.bp.gotBarcode -= bp_gotBarcode;
 
             this.atb_brIsporuke.CaptureSignal -= ttxt_filterBroja_CaptureSignal;
             this.atb_brIsporuke.ReleaseSignal -= ttxt_filterBroja_ReleaseSignal;
@@ -780,6 +787,7 @@ namespace UIControls
             if (!this.disposing)
             {
                 this.disposing = true;
+                this.stopPrintingThread();
                 this.disposeCTLS();
                 if (bp != null)
                 {
@@ -826,7 +834,7 @@ namespace UIControls
             if (this.IsHandleCreated && this.InvokeRequired)
             {
                 prikaziPorukuDelg delg = new prikaziPorukuDelg(this.prikaziPoruku);
-                this.Invoke(delg, poruka);
+                this.BeginInvoke(delg, poruka);
             }
             else
             {

@@ -544,7 +544,7 @@ namespace UIControls
          this.radGridView1.MasterTemplate.EnableAlternatingRowColor = true;
          this.radGridView1.MasterTemplate.EnableFiltering = true;
          sortDescriptor1.Direction = System.ComponentModel.ListSortDirection.Descending;
-         sortDescriptor1.PropertyName = "korpe";
+         sortDescriptor1.PropertyName = "korpe_col";
          this.radGridView1.MasterTemplate.SortDescriptors.AddRange(new Telerik.WinControls.Data.SortDescriptor[] {
             sortDescriptor1});
          this.radGridView1.MasterTemplate.ViewDefinition = tableViewDefinition1;

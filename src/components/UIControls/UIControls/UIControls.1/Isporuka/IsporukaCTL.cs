@@ -562,7 +562,8 @@ namespace UIControls
       {
          tajmerStop();
          moPoPanel1.stopUpdating();
-         bp.gotBarcode -= bp_gotBarcode;
+         if (bp != null)
+            bp.gotBarcode -= bp_gotBarcode;
 
          ttxt_filterBroja.CaptureSignal -= ttxt_filterBroja_CaptureSignal;
          ttxt_filterBroja.ReleaseSignal -= ttxt_filterBroja_ReleaseSignal;
@@ -923,7 +924,6 @@ namespace UIControls
          catch (Exception ex)
          {
             InfoDijalog.Show("Pojavio se problem prilikom štampe liste '" + listname + "'. \n\r" + ex.Message, "Važno obaveštenje!\n\r" + ex.StackTrace);
-            throw ex;
          }
       }
 
@@ -1068,65 +1068,68 @@ namespace UIControls
             {
                radGridView1.SuspendLayout();
                radGridView1.SuspendUpdate();
-
-               foreach (string listName in ap.getAktivneBrojevePorudzbina())
+               try
                {
-
-                  test = "Da li ste sigurni da želite da potvrdite listu broj: " + listName + "?";
-                  DialogResult dr = DaNeDijalog.Show(test, "Potvrda liste.");
-
-                  if (dr == DialogResult.Yes)
+                  foreach (string listName in ap.getAktivneBrojevePorudzbina())
                   {
-                     ap.deaktivirajSvekorpe(listName);
-                     int? id = ap.listNameToListID(listName);
-                     if (id != null)
-                     { 
-                        retVal = printLookupList("F", new[] { (int)id }, true);
-                        retVal &= printManifestSlip("F", new[] { (int)id }, true, cb_stampaMasa.Checked);
-                     }
-                     
-                     if (retVal)
+
+                     test = "Da li ste sigurni da želite da potvrdite listu broj: " + listName + "?";
+                     DialogResult dr = DaNeDijalog.Show(test, "Potvrda liste.");
+
+                     if (dr == DialogResult.Yes)
                      {
-                        ap.zakljuciListu(listName);
+                        ap.deaktivirajSvekorpe(listName);
+                        int? id = ap.listNameToListID(listName);
+                        if (id != null)
+                        { 
+                           retVal = printLookupList("F", new[] { (int)id }, true);
+                           retVal &= printManifestSlip("F", new[] { (int)id }, true, cb_stampaMasa.Checked);
+                        }
+                     
+                        if (retVal)
+                        {
+                           ap.zakljuciListu(listName);
+                        }
+                        else
+                        {
+                           throw new Exception( "Lista '" + listName + "' nije potvrđena zato što je došlo do greške prilikom čuvanja dokumentacije.");
+                        }
+
                      }
                      else
                      {
-                        throw new Exception( "Lista '" + listName + "' nije potvrđena zato što je došlo do greške prilikom čuvanja dokumentacije.");
+                        ostale.Add(listName);
                      }
+                  }
 
+                  if (ostale.Count > 0)
+                  {
+                     string[] brpor_red = null;
+                     try
+                     {
+                        brpor_red = loadPorudzbine(ostale.ToArray());
+                        ttxt_filterBroja.Text = string.Join("|", brpor_red) + "|";
+                        validateBlocks(brpor_red, ttxt_filterBroja);
+                     }
+                     catch (Exception ex)
+                     {
+                        prikaziPoruku(ex.Message);
+                     }
                   }
                   else
                   {
-                     ostale.Add(listName);
+                     closePorudzbine();
+
+                     ttxt_filterBroja.Text = "";
+
+                     refreshGridData();
                   }
                }
-
-               if (ostale.Count > 0)
+               finally
                {
-                  string[] brpor_red = null;
-                  try
-                  {
-                     brpor_red = loadPorudzbine(ostale.ToArray());
-                  }
-                  catch (Exception ex)
-                  {
-                     prikaziPoruku(ex.Message);
-                  }
-
-                  ttxt_filterBroja.Text = string.Join("|", brpor_red) + "|";
-                  validateBlocks(brpor_red, ttxt_filterBroja);
+                  radGridView1.ResumeLayout();
+                  radGridView1.ResumeUpdate();
                }
-               else
-               {
-                  closePorudzbine();
-
-                  ttxt_filterBroja.Text = "";
-
-                  refreshGridData();
-               }
-
-               radGridView1.ResumeLayout();
-               radGridView1.ResumeUpdate();
             }
 
          }
@@ -1191,6 +1194,7 @@ namespace UIControls
             moKoPanel1.actKPID = null;
 
             moKoPanel1.pIDs = parIDovi;
+            refreshGridData();
          }
          catch (Exception ex)
          {
@@ -1216,7 +1220,7 @@ namespace UIControls
          if (this.IsHandleCreated && this.InvokeRequired)
          {
             prikaziPorukuDelg pp = new prikaziPorukuDelg(prikaziPoruku);
-            this.Invoke(pp, new object[] { poruka });
+            this.BeginInvoke(pp, new object[] { poruka });
          }
          else
          {
@@ -1301,15 +1305,17 @@ namespace UIControls
                osveziPikove();
             }
 
+         }
+         catch (Exception ex)
+         {
+            this.Invoke(new Action(() => InfoDijalog.Show("Došlo je do problema prilikom osvežavanja stanja pikova. \n\r" + ex.Message, "Obratite pažnju.")));
+         }
+         finally
+         {
             if (tajmerRun)
             {
                tajmerStart();
             }
-
-         }
-         catch (Exception ex)
-         {
-            InfoDijalog.Show("Došlo je do problema prilikom osvežavanja stanja pikova. \n\r" + ex.Message, "Obratite pažnju.");
          }
       }
 
@@ -1392,12 +1398,12 @@ namespace UIControls
          stopPrintingThread();
 
          printingThread = new Thread(deklaracijePrintingLoop);
+         runPrinting = true;
          printingThread.Start();
       }
 
       private void deklaracijePrintingLoop()
       {
-         runPrinting = true;
          int count = 0;
          while (runPrinting)
          {
@@ -1427,7 +1433,7 @@ namespace UIControls
             }
             catch (Exception ex)
             {
-               throw new Exception("Pojavio se problem prilikom štampe deklaracija.", ex);
+               prikaziPoruku("Pojavio se problem prilikom štampe deklaracija. \n\r" + ex.Message);
             }
             finally
             {
@@ -1473,6 +1479,12 @@ namespace UIControls
             {
                ap.Dispose();
                ap = null;
+            }
+
+            if (tajmer != null)
+            {
+               tajmer.Dispose();
+               tajmer = null;
             }
             try
             {
