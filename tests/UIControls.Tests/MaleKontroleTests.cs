@@ -31,6 +31,11 @@ namespace UIControls.Tests {
                     Assert.False(atb.captured);
                     Assert.Equal(new[] { "capture", "release True" }, signali);
                     Assert.Equal("7", atb.Text);
+                    // polje je i dalje u fokusu: kucanje ga ponovo hvata, Escape vraca tekst
+                    Ui.Type(form, "8");
+                    Assert.True(atb.captured);
+                    Ui.Type(form, "\x1b");
+                    Assert.Equal("7", atb.Text);
 
                     prvi.Focus();
                     atb.Focus();
@@ -72,6 +77,12 @@ namespace UIControls.Tests {
                     ttb.validateBlock("p-1", true, null);
                     ttb.validateBlock("P-2", false, null);
                     Assert.Equal(new[] { Color.LightGreen, Color.LightCoral, Color.LightGray }, boje(ttb));
+
+                    Ui.Type(form, "x");
+                    Assert.True(ttb.captured);
+                    Ui.Type(form, "\x1b");
+                    Assert.Equal("P-1|p-2|P-3|", ttb.Text);
+                    Assert.Equal(2, pusteno);
                 }
                 Assert.Equal("A|B|", new TokenTextBox().sanitizeDelimiters("|A||B"));
             });

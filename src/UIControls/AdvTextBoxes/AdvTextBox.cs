@@ -100,11 +100,9 @@ namespace UIControls.AdvTextBoxes {
 
         protected override void OnKeyDown(System.Windows.Forms.KeyEventArgs e) {
 
-            if (this._captured) {
-                if (ProcessKey(e.KeyCode)) {
-                    e.SuppressKeyPress = true;
-                    return;
-                }
+            if (ProcessKey(e.KeyCode)) {
+                e.SuppressKeyPress = true;
+                return;
             }
 
             base.OnKeyDown(e);

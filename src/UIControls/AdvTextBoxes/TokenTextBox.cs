@@ -160,9 +160,10 @@ namespace UIControls.AdvTextBoxes {
 
         public string sanitizeDelimiters(string origstr) {
 
-            origstr = origstr.Replace(@"||", @"|");
+            while (origstr.Contains(@"||"))
+                origstr = origstr.Replace(@"||", @"|");
 
-            if (origstr.Substring(origstr.Length - 1) != @"|") {
+            if (!origstr.EndsWith(@"|")) {
                 origstr = origstr + @"|";
             }
 
@@ -209,13 +210,11 @@ namespace UIControls.AdvTextBoxes {
 
         protected override void OnKeyDown(System.Windows.Forms.KeyEventArgs e) {
 
-            if (this._captured) {
-                if (ProcessKey(e.KeyCode)) {
-                    e.SuppressKeyPress = true;
-                    return;
-                } else
-                    base.OnKeyDown(e);
-            }
+            if (ProcessKey(e.KeyCode)) {
+                e.SuppressKeyPress = true;
+                return;
+            } else
+                base.OnKeyDown(e);
         }
 
     }

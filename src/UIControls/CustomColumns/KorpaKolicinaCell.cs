@@ -43,7 +43,7 @@ namespace UIControls.CustomColumns {
                 try {
                     List<PorudzbineZadaciLinijeKorpe> val = (List<PorudzbineZadaciLinijeKorpe>)value;
                     var linija = val.Where(i => i.kpID == kolona.korpaID.Value).FirstOrDefault();
-                    this.Text = (linija.inkol - linija.outkol).ToString(kolona.FormatString);
+                    this.Text = linija == null ? null : (linija.inkol - linija.outkol).ToString(kolona.FormatString);
                 } catch (Exception ex) {
                     this.Text = ex.Message;
                 }
