@@ -54,8 +54,8 @@ namespace MSWData {
                 using (FileStream fs = File.Create(privremeni)) {
                     serializer.Serialize(fs, baza);
                 }
-                if (File.Exists(Putanja)) File.Delete(Putanja);
-                File.Move(privremeni, Putanja);
+                if (File.Exists(Putanja)) File.Replace(privremeni, Putanja, null);
+                else File.Move(privremeni, Putanja);
                 return rezultat;
             }
         }

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using BasicUtils.ExceptionProcessing;
 using MSWComponents;
 using MSWComponents.CrossRefProc;
@@ -26,7 +27,14 @@ namespace UIControls.Tests {
             Assert.Equal(statusiRezultata.NemaDokumenta, ap.ubaciArtikal(1).status);
             Assert.Equal(new[] { "PR-10", "PR-11" }, ap.loadOrders(" isp-1 "));
 
+            // drugi program koji cita fajl dok se on cuva uvek ga nalazi
+            bool gotovo = false, nestao = false;
+            var citac = new Thread(() => { while (!Volatile.Read(ref gotovo)) nestao |= !File.Exists(Baza.Putanja); });
+            citac.Start();
             Assert.Equal(new[] { 100, 100, 110 }, Enumerable.Range(0, 3).Select(i => ((PrijemKomplet)ap.ubaciArtikal(1).entity).prijemRed.praID));
+            Volatile.Write(ref gotovo, true);
+            citac.Join();
+            Assert.False(nestao);
             Rezultat preko = ap.ubaciArtikal(1);
             Assert.Equal(statusiRezultata.PremasujeKolicinu, preko.status);
             Assert.Equal(new[] { 4m, 2m }, Baza.Ucitaj().PrijemiRedovi.Where(r => r.artID == 1).Select(r => r.primljeno));

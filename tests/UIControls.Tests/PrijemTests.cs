@@ -114,9 +114,11 @@ namespace UIControls.Tests {
 
                 F<CheckBox>(ctl, "cb_autoDeklaracije").Checked = true;
                 using (var o = new Odgovori("OK")) {
+                    // nit stampe ceka dok se fajl ne pokvari: etiketa se odstampa, a upis izdate deklaracije ne uspeva
+                    F<AutoResetEvent>(ctl, "ar").WaitOne();
                     Ui.Type(form, "A-100\r");
-                    // etiketa je odstampana, a upis izdate deklaracije ne uspeva
                     File.WriteAllText(Baza.Putanja, "<ovo nije baza");
+                    F<AutoResetEvent>(ctl, "ar").Set();
                     for (int i = 0; i < 100 && o.Poruke.Count == 0; i++) Ui.Pump(50);
                     Assert.StartsWith("Pojavio se problem prilikom štampe deklaracija.", o.Poruke.Single());
                 }
