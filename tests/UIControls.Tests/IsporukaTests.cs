@@ -1,9 +1,7 @@
 using System;
-using System.Collections.Concurrent;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using MSWData;
 using MSWData.Porudzbine;
@@ -224,15 +222,7 @@ namespace UIControls.Tests {
             Ui.Run(() => new IsporukaCTL().Dispose());
             Ekran((form, ctl) => {
                 Ucitaj(form, ctl, "POR-20");
-                File.WriteAllText(Path.Combine(Preferences.dataPath, "EtiketeStampac"), "");
-                F<CheckBox>(ctl, "cb_autoDeklaracije").Checked = true;
-                using (new Odgovori("OK")) {
-                    Ui.Type(form, "860001\r");
-                    // nit stampe je uzela etiketu i javice gresku dok UI nit ceka njen kraj
-                    while (!F<ConcurrentQueue<DeklaracijaData>>(ctl, "deklprint").IsEmpty) Thread.Sleep(5);
-                    ctl.Dispose();
-                    Ui.Pump(500);
-                }
+                PrijemTests.ZatvoriDokEtiketaNeUspeva(form, ctl);
             });
         }
 

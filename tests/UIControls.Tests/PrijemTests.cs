@@ -41,6 +41,19 @@ namespace UIControls.Tests {
             Ui.Pump();
         }
 
+        /// <summary>skenira artikal cija etiketa ne moze da se odstampa i zatvara ekran dok nit stampe javlja gresku</summary>
+        internal static void ZatvoriDokEtiketaNeUspeva(Form form, Control ctl) {
+            File.WriteAllText(Path.Combine(Preferences.dataPath, "EtiketeStampac"), "");
+            F<CheckBox>(ctl, "cb_autoDeklaracije").Checked = true;
+            using (new Odgovori("OK")) {
+                Ui.Type(form, "860001\r");
+                // nit stampe je uzela etiketu i javice gresku dok UI nit ceka njen kraj
+                while (!F<ConcurrentQueue<DeklaracijaData>>(ctl, "deklprint").IsEmpty) Thread.Sleep(5);
+                ctl.Dispose();
+                Ui.Pump(500);
+            }
+        }
+
         internal static void Klik(Control dugme) {
             typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(dugme, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
@@ -237,16 +250,8 @@ namespace UIControls.Tests {
             Ui.Run(() => new PrijemCTL().Dispose());
             Ekran((form, ctl) => {
                 Ucitaj(form, ctl, "ISP-1");
-                File.WriteAllText(Path.Combine(Preferences.dataPath, "EtiketeStampac"), "");
-                F<CheckBox>(ctl, "cb_autoDeklaracije").Checked = true;
                 Thread nit = F<Thread>(ctl, "printingThread");
-                using (new Odgovori("OK")) {
-                    Ui.Type(form, "860001\r");
-                    // nit stampe je uzela etiketu i javice gresku dok UI nit ceka njen kraj
-                    while (!F<ConcurrentQueue<DeklaracijaData>>(ctl, "deklprint").IsEmpty) Thread.Sleep(5);
-                    ctl.Dispose();
-                    Ui.Pump(500);
-                }
+                ZatvoriDokEtiketaNeUspeva(form, ctl);
                 Assert.False(nit.IsAlive);
             });
         }
