@@ -59,8 +59,8 @@ namespace UIControls
             bp.gotBarcode += bp_gotBarcode;
 
             radCM.SetRadContextMenu(this.txt_artikal, rcm_ArtikalTXT);
-            radCM.SetRadContextMenu(((RadHostItem)this.txt_artikal.TextBoxElement.TextBoxItem).HostedControl, rcm_ArtikalTXT);
-            ((RadHostItem)this.txt_artikal.TextBoxElement.TextBoxItem).HostedControl.ContextMenuStrip = cmTXT;
+            radCM.SetRadContextMenu(this.txt_artikal.TextBoxElement.TextBoxItem.HostedControl, rcm_ArtikalTXT);
+            this.txt_artikal.TextBoxElement.TextBoxItem.HostedControl.ContextMenuStrip = cmTXT;
 
             this.txt_artikal.Focus();
             this.ActiveControl = this.txt_artikal;
@@ -111,27 +111,26 @@ namespace UIControls
                     }
                     else
                     {
-                        string jmStr;
                         ArtikalData art = ArtikalLookup.lookupArtikal(barcodeCrossRef.artID);
-                        jmStr = art == null ? "" : string.Format("{0} - {1}", art.artikal, art.opis);
+                        string artikalS = art == null ? "" : string.Format("{0} - {1}", art.artikal, art.opis);
 
                         this.soundInvalid();
                         switch (rez.status)
                         {
                             case Retdata.Rezultat.statusiRezultata.NemaArtikla:
-                                this.prikaziPoruku("Očitani artikal " + jmStr + " nije na listi za prijem.");
+                                this.prikaziPoruku("Očitani artikal " + artikalS + " nije na listi za prijem.");
                                 break;
                             case Retdata.Rezultat.statusiRezultata.PremasujeKolicinu:
-                                this.prikaziPoruku("Za očitani artikal " + jmStr + " se ne može ubaciti veća količina od tražene.");
+                                this.prikaziPoruku("Za očitani artikal " + artikalS + " se ne može ubaciti veća količina od tražene.");
                                 break;
                             case Retdata.Rezultat.statusiRezultata.NedovoljnaKolicinaPalete:
-                                this.prikaziPoruku("Za očitani artikal " + jmStr + " je došlo do greške prilikom ažuriranja količina zbog toga što se ne slažu količine na paleti.\n\r" + rez.poruka);
+                                this.prikaziPoruku("Za očitani artikal " + artikalS + " je došlo do greške prilikom ažuriranja količina zbog toga što se ne slažu količine na paleti.\n\r" + rez.poruka);
                                 break;
                             case Retdata.Rezultat.statusiRezultata.NemaPalete:
                                 this.prikaziPoruku("Došlo je do greške prilikom ažuriranja količina zbog toga što nije odabrana paleta.\n\r" + rez.poruka);
                                 break;
                             default:
-                                this.prikaziPoruku("Za očitani artikal " + jmStr + " je došlo do greške prilikom ažuriranja količina zbog toga što nije odabrana paleta.\n\r" + rez.poruka);
+                                this.prikaziPoruku("Za očitani artikal " + artikalS + " je došlo do greške prilikom ažuriranja količina zbog toga što nije odabrana paleta.\n\r" + rez.poruka);
                                 break;
                         }
                     }
@@ -187,8 +186,8 @@ namespace UIControls
                 this.initForm.KeyUp += initForm_KeyUp;
                 this.initForm.KeyDown += initForm_KeyDown;
             }
-            this.atb_brIsporuke.CaptureSignal += ttxt_filterBroja_CaptureSignal;
-            this.atb_brIsporuke.ReleaseSignal += ttxt_filterBroja_ReleaseSignal;
+            this.atb_brIsporuke.CaptureSignal += atb_brIsporuke_CaptureSignal;
+            this.atb_brIsporuke.ReleaseSignal += atb_brIsporuke_ReleaseSignal;
 
             this.rgv_listaP.CellBeginEdit += rgv_listaP_CellBeginEdit;
             this.rgv_listaP.CellValidating += rgv_listaP_CellValidating;
@@ -531,12 +530,12 @@ namespace UIControls
             }
         }
 
-        private void ttxt_filterBroja_ReleaseSignal(object sender, EventArgs e)
+        private void atb_brIsporuke_ReleaseSignal(object sender, EventArgs e)
         {
             this.processTXTchange((AdvTextBoxes.AdvTextBox)sender);
         }
 
-        private void ttxt_filterBroja_CaptureSignal(object sender, EventArgs e)
+        private void atb_brIsporuke_CaptureSignal(object sender, EventArgs e)
         {
             this.lockOthers((Control)sender);
         }
@@ -766,8 +765,8 @@ namespace UIControls
             if (this.bp != null)
                 this.bp.gotBarcode -= bp_gotBarcode;
 
-            this.atb_brIsporuke.CaptureSignal -= ttxt_filterBroja_CaptureSignal;
-            this.atb_brIsporuke.ReleaseSignal -= ttxt_filterBroja_ReleaseSignal;
+            this.atb_brIsporuke.CaptureSignal -= atb_brIsporuke_CaptureSignal;
+            this.atb_brIsporuke.ReleaseSignal -= atb_brIsporuke_ReleaseSignal;
 
             if (this.initForm != null)
             {
