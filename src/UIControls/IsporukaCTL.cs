@@ -234,10 +234,9 @@ namespace UIControls
                   }
                   else
                   {
-                     string artikalS;
-                     ArtikalData ad = ArtikalLookup.lookupArtikal(barcodeCrossRef.artID);
+                     ArtikalData art = ArtikalLookup.lookupArtikal(barcodeCrossRef.artID);
 
-                     artikalS = ad == null ? "" : string.Format("{0} - {1}", ad.artikal, ad.opis);
+                     string artikalS = art == null ? "" : string.Format("{0} - {1}", art.artikal, art.opis);
 
                      //Soound akcije
                      soundInvalid();
@@ -662,15 +661,10 @@ namespace UIControls
          {
             bool sortDS = radGridView1.SortDescriptors.Contains("tlastchange");
             bool filterDS = radGridView1.FilterDescriptors.Contains("korpe_col");
-            int index = 0;
-
-            
-            
             if (prk != null)
             {
                foreach (GridViewRowInfo row in radGridView1.Rows)
                {
-                  index++;
                   LinijaPorudzbineKomplet prk_temp = (LinijaPorudzbineKomplet)row.DataBoundItem;
                   if (prk_temp.porudzbinaRed.paID == prk.porudzbinaRed.paID)
                   {
@@ -702,7 +696,7 @@ namespace UIControls
             KorpaKolicinaColumn kkc = (KorpaKolicinaColumn)radGridView1.Columns[_korpeColIndex];
 
             kkc.IsVisible = _korpaID.HasValue;
-            kkc.korpaID = _korpaID == null ? (int?)null : (int)_korpaID;
+            kkc.korpaID = _korpaID;
          }
       }
 
@@ -748,7 +742,6 @@ namespace UIControls
             string columnName = e.Column.Name;
             if (columnName == "odvojeno")
             {
-               int rowindex = e.RowIndex;
                int porudzbinaRedID = 0;
 
                GridViewCellInfo cell = e.Row.Cells[e.ColumnIndex];
@@ -892,7 +885,7 @@ namespace UIControls
       private void printPackageSlip(string sufiks = "", bool final = false, bool stampajMase = false)
       {
          string listname = null;
-         string listname2 = null;
+         string filename = null;
          try
          {
             if (ap != null)
@@ -905,17 +898,17 @@ namespace UIControls
                      using (ListaZaPakovanjeStub lzp = new ListaZaPakovanjeStub())
                      {
                         listname = "LZP" + sufiks + " " + list.FirstOrDefault().brojPorudzbine + ".pdf";
-                        listname2 = MSWData.FileIO.FileUtils.incrementFileName(listname, DateTime.Now);
+                        filename = MSWData.FileIO.FileUtils.incrementFileName(listname, DateTime.Now);
 
                         lzp.LoadReport(list, false, final, stampajMase, DateTime.Now);
-                        lzp.PrintAndSave(listname2, Preferences.documentPrinter);
+                        lzp.PrintAndSave(filename, Preferences.documentPrinter);
 
                         ap.potvrdiOstampano(list);
 
                         refreshGridData();
                         lzp.Dispose();
                      }
-                     saveToShare(listname2);
+                     saveToShare(filename);
                   }
                }
             }
@@ -931,7 +924,7 @@ namespace UIControls
       {
          bool retval = true;
          string listname = null;
-         string listname2 = null;
+         string filename = null;
          try
          {
             if (ap != null)
@@ -944,17 +937,17 @@ namespace UIControls
                      using (ListaZaPakovanjeStub lzp = new ListaZaPakovanjeStub())
                      {
                         listname = "LOA " + sufiks + " " + list.FirstOrDefault().brojPorudzbine + ".pdf";
-                        listname2 = MSWData.FileIO.FileUtils.incrementFileName(listname, DateTime.Now);
+                        filename = MSWData.FileIO.FileUtils.incrementFileName(listname, DateTime.Now);
 
                         lzp.LoadReport(list, true, final, stampajMase, DateTime.Now);
-                        lzp.PrintAndSave(listname2, Preferences.documentPrinter);
+                        lzp.PrintAndSave(filename, Preferences.documentPrinter);
 
                         ap.potvrdiOstampano(list);
 
                         refreshGridData();
                         lzp.Dispose();
                      }
-                     saveToShare(listname2);
+                     saveToShare(filename);
                   }
                }
             }
@@ -975,7 +968,7 @@ namespace UIControls
       private bool printLookupList(string sufiks, int[] listeIDs, bool final)
       {
          string listname = null;
-         string listname2 = null;
+         string filename = null;
          bool retVal = true;
          try
          {
@@ -989,20 +982,20 @@ namespace UIControls
                      using (ListaNedostajucihStub lnsd = new ListaNedostajucihStub())
                      {
                         listname = "LNA " + sufiks + " " + list.FirstOrDefault().brojPorudzbine + ".pdf";
-                        listname2 = MSWData.FileIO.FileUtils.incrementFileName(listname, DateTime.Now);
+                        filename = MSWData.FileIO.FileUtils.incrementFileName(listname, DateTime.Now);
                         
                         lnsd.LoadReport(list, DateTime.Now, final);
                         if (final)
                         {
-                           lnsd.SaveOnly(listname2);
+                           lnsd.SaveOnly(filename);
                         }
                         else
                         {
-                           lnsd.PrintAndSave(listname2, Preferences.documentPrinter);
+                           lnsd.PrintAndSave(filename, Preferences.documentPrinter);
                         }
                         lnsd.Dispose();
                      }
-                     saveToShare(listname2);
+                     saveToShare(filename);
                   }
                }
             }
@@ -1040,7 +1033,7 @@ namespace UIControls
       {
          if (ap != null)
          {
-            DialogResult dr = DaNeDijalog.Show("Da li zaista želite da na nulu postavite polja \"" + (radGridView1.Columns["odvojeno"]).HeaderText + "\" i \"" + (radGridView1.Columns["odstampano"]).HeaderText + "\"?", "Reset količina.");
+            DialogResult dr = DaNeDijalog.Show("Da li zaista želite da na nulu postavite polja \"" + radGridView1.Columns["odvojeno"].HeaderText + "\" i \"" + radGridView1.Columns["odstampano"].HeaderText + "\"?", "Reset količina.");
 
             if (dr == DialogResult.Yes)
             {
@@ -1059,7 +1052,7 @@ namespace UIControls
 
       protected void potvrdiListu()
       {
-         string test;
+         string poruka;
          bool retVal = true;
          List<string> ostale = new List<string>();
          try
@@ -1073,8 +1066,8 @@ namespace UIControls
                   foreach (string listName in ap.getAktivneBrojevePorudzbina())
                   {
 
-                     test = "Da li ste sigurni da želite da potvrdite listu broj: " + listName + "?";
-                     DialogResult dr = DaNeDijalog.Show(test, "Potvrda liste.");
+                     poruka = "Da li ste sigurni da želite da potvrdite listu broj: " + listName + "?";
+                     DialogResult dr = DaNeDijalog.Show(poruka, "Potvrda liste.");
 
                      if (dr == DialogResult.Yes)
                      {
@@ -1329,13 +1322,13 @@ namespace UIControls
          }
          else
          {
-            bool status = ap.azurirajStanjePikova();
+            ap.azurirajStanjePikova();
          }
       }
 
       private void tajmerStop()
       {
-         if (tajmer != null) tajmer.Change(-1, Timeout.Infinite);
+         if (tajmer != null) tajmer.Change(Timeout.Infinite, Timeout.Infinite);
          tajmerRun = false;
       }
 
@@ -1428,7 +1421,7 @@ namespace UIControls
                      {
                         prikaziPoruku("Došlo je do problema prilikom štampe deklaracije za artikal: " + dd.artikal + ", sa barkodom: " + dd.barkodstr + " \n\r" + ex.Message);
                      }
-                  };
+                  }
                }
             }
             catch (Exception ex)
@@ -1606,7 +1599,7 @@ namespace UIControls
       {
          if (ap != null)
          {
-            ap.azurirajStanjePikova((byte[])null, (int[])null);
+            ap.azurirajStanjePikova(null, null);
          }
       }
 
