@@ -68,7 +68,6 @@ namespace UIControls.AdvTextBoxes {
         }
 
         void TokenTextBox_TextBlockFormatting(object sender, TextBlockFormattingEventArgs e) {            
-            var txt = e.TextBlock;
             if (e.TextBlock is TokenizedTextBlockElement) {
                 var temp = e.TextBlock as TokenizedTextBlockElement;
                 formatToken(temp);
